@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ScaleBtnEffect : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Pulses x and y scale to 1.1 and back, 0.5 s each way, with an elastic overshoot.
+		iTween.ScaleTo(gameObject, iTween.Hash("x",1.1f,"y",1.1f ,"time",0.5f,"easetype",iTween.EaseType.easeOutElastic,"loopType",iTween.LoopType.pingPong));
+	}
+}
