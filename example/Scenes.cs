@@ -76,7 +76,10 @@ public static class Scenes
 		for (int i = 1; i <= 8; i++)
 			Make ("l" + i, 0, 0, Make ("L" + i, (i - 1) % 4 - 1.5f, 5));
 		Make ("Back", -2.5f, 1.5f).AddComponent<LeftArrowEffect> ();
-		Make ("Hand", 0, 1.5f).AddComponent<DownArrowEffect> ();
+		var hand = Make ("Hand", 0, 1.5f);
+		hand.AddComponent<DownArrowEffect> ();
+		hand.AddComponent<tk2dSprite> ();
+		hand.AddComponent<BlinkEffect> ();
 	}
 
 	static void GamePlay ()
@@ -96,8 +99,6 @@ public static class Scenes
 		Make ("PauseMenu", -10, 0);
 		play.wall = Make ("Wall", active: false);
 		var next = Make ("Next", active: false);
-		next.AddComponent<tk2dSprite> ();
-		next.AddComponent<BlinkEffect> ();
 
 		var truck = play.Truck = Make ("Crane");
 		truck.AddComponent<Rigidbody> ();

@@ -106,8 +106,7 @@ public class iTween : MonoBehaviour
 			var end = to;
 			to = from;
 			from = end;
-		} else
-			Apply (from);
+		}
 	}
 
 	// Reads the start values and removes the older tweens of the same kind on this object.
