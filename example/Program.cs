@@ -72,15 +72,15 @@ static string Describe (GameObject target)
 {
 	var transform = target.transform;
 	string text = target.name + " active=" + target.activeInHierarchy + " pos=" + transform.position + " rot=" + transform.eulerAngles + " scale=" + transform.localScale;
-	if (target.GetComponent<tk2dTextMesh> () != null)
-		text += " text=\"" + target.GetComponent<tk2dTextMesh> ().text + "\"";
-	if (target.GetComponent<Image> () != null)
-		text += " color=" + target.GetComponent<Image> ().color;
-	if (target.GetComponent<tk2dSprite> () != null)
-		text += " color=" + target.GetComponent<tk2dSprite> ().color;
-	if (target.GetComponent<Renderer> () != null)
-		text += " renderer=" + target.GetComponent<Renderer> ().enabled;
-	if (target.GetComponent<Rigidbody> () != null)
-		text += " kinematic=" + target.GetComponent<Rigidbody> ().isKinematic;
+	if (target.GetComponent<tk2dTextMesh> () is tk2dTextMesh mesh)
+		text += " text=\"" + mesh.text + "\"";
+	if (target.GetComponent<Image> () is Image image)
+		text += " color=" + image.color;
+	if (target.GetComponent<tk2dSprite> () is tk2dSprite sprite)
+		text += " color=" + sprite.color;
+	if (target.GetComponent<Renderer> () is Renderer renderer)
+		text += " renderer=" + renderer.enabled;
+	if (target.GetComponent<Rigidbody> () is Rigidbody body)
+		text += " kinematic=" + body.isKinematic;
 	return text;
 }

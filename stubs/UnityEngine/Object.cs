@@ -168,8 +168,6 @@ namespace UnityEngine
 
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
-		public string tag { get { return gameObject.tag; } }
-
 		public T GetComponent<T> ()
 		{
 			return gameObject.GetComponent<T> ();
