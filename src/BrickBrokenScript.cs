@@ -12,6 +12,10 @@ public class BrickBrokenScript : MonoBehaviour
 
     public GameObject Next;
     public CraneController cc;
+    /// <summary>
+    /// Set by the ball's first hit, so a bounce or a later hit does not play this wall's step again.
+    /// </summary>
+    bool isHit;
     private void Start()
     {
         GameManager.Instance.CounterForTank = 0;
@@ -19,10 +23,15 @@ public class BrickBrokenScript : MonoBehaviour
 
     /// <summary>
     /// Declared as a coroutine so Unity runs it across frames; every wait below pauses only this
-    /// collision's handling while other hits can still start their own runs.
+    /// collision's handling. Only the ball's first hit on this object acts.
     /// </summary>
     IEnumerator OnCollisionEnter(Collision other)
     {
+        if (isHit || other.gameObject.name != "Crane_Ball")
+        {
+            yield break;
+        }
+        isHit = true;
         // Each block below reads the saved level number again and handles one level; a value with
         // no matching block makes a hit do nothing.
         if (PlayerPrefs.GetInt("levelConditions") == 2)
@@ -303,8 +312,8 @@ public class BrickBrokenScript : MonoBehaviour
             // the first one acts.
             if (other.gameObject.name == "Crane_Ball")
             {
-                // CounterForTank is set to zero in Start, so the first hit makes it 1; later hits
-                // push it past 1 and are ignored, which stops the sequence from running twice.
+                // CounterForTank is set to zero in Start, so the first hit makes it 1; a count
+                // past 1 is ignored, which stops the sequence from running twice.
                 GameManager.Instance.CounterForTank += 1;
                 if (GameManager.Instance.CounterForTank == 1)
                 {
