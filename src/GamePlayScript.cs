@@ -139,7 +139,7 @@ public class GamePlayScript : MonoBehaviour {
             Truck.GetComponent<Rigidbody>().isKinematic = false;
         }
 
-        // The flag is only set here and is not read in these files.
+        // tagScript reads the flag to start level 1's tag animation.
         GameManager.Instance.tag = true;
     }
 	

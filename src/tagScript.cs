@@ -9,7 +9,7 @@ public class tagScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Fires once while onetime stays false, and only when levelConditions is 1 and tag is set.
+		// Fires once, while onetime is still true, and only when levelConditions is 1 and tag is set.
 		if(PlayerPrefs.GetInt("levelConditions")==1 && GameManager.Instance.tag == true && GameManager.Instance.onetime==true)
 		{	
 			for(int i=1;i<=5;i++)
