@@ -12,8 +12,7 @@ public class Drag : MonoBehaviour
 
 	void OnMouseDown ()
 	{
-		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(
-			new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z));
+		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		 if (ActionDownEvent != null) {
 			ActionDownEvent();
 		}
@@ -21,14 +20,13 @@ public class Drag : MonoBehaviour
 	
 	void OnMouseDrag ()
 	{
-		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z);
-		Vector3 curPosition =  Camera.main.ScreenToWorldPoint(curScreenPoint);
+		Vector3 curPosition =  Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		// Only the pointer's world x is written, into local x; y and z keep their values.
 		gameObject.transform.localPosition =  new Vector3(curPosition.x, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
 		// CraneButton is held within -0.2 to 0.2 local x, e.g. a pointer at 0.5 leaves it at 0.2.
 		if(transform.name == "CraneButton")
 		{
-			gameObject.transform.localPosition = (Vector2)(new Vector2(Mathf.Clamp(gameObject.transform.localPosition.x, xPos.x, xPos.y),gameObject.transform.localPosition.y));
+			gameObject.transform.localPosition = new Vector2(Mathf.Clamp(gameObject.transform.localPosition.x, xPos.x, xPos.y),gameObject.transform.localPosition.y);
 		}
 		if (ActionMoveEvent != null) {
 			ActionMoveEvent();

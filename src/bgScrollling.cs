@@ -20,7 +20,7 @@ public class bgScrollling : MonoBehaviour
 		{
 				// Wraps the offset into 0 to 1, e.g. speed 0.25 at 6 s gives 0.5.
 				float x = Mathf.Repeat (Time.time * speed, 1);
-		        Debug.Log(("X1 :" + x)); 
+		        Debug.Log("X1 :" + x); 
 		        Vector2  offset = new Vector2 (x, 0);
 				GetComponent<Renderer> ().sharedMaterial.SetTextureOffset ("_MainTex", offset);
 		}
