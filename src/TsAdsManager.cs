@@ -145,21 +145,15 @@ public class TsAdsManager : MonoBehaviour
 	//To intialize Unity Ads
 	public  void InitializeUnityAds()
 	{
-		string appid = null;
-		appid= AndroidUnityIDLoc;
-		
 		if (Advertisement.isSupported) 
 		{
-			Advertisement.Initialize (appid);
+			Advertisement.Initialize (AndroidUnityIDLoc);
 		}
 	}
 	
 	//To Show Unity ADs
 	public static void ShowUnityAd()
 	{
-		string appid = null;
-		appid= AndroidUnityIDLoc;
-		
 		// Falls back to the AdMob interstitial when no Unity ad is ready.
 		if (Advertisement.IsReady() ) 
 		{
