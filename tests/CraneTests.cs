@@ -6,9 +6,8 @@ public class CraneTests : GameTest
 	// Level 2 with OK pressed and the first crane in place.
 	static void CraneStage (int unlocked = 8)
 	{
-		PlayLevel (2, unlocked);
-		Press ("TimerBg", "btnOk");
-		Run (5);
+		Drive (2, unlocked);
+		Run (3.5f);
 	}
 
 	// Hits the wall, then waits out Next until the next crane is in place.
